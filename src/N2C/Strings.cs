@@ -1,4 +1,5 @@
 using System;
+using Dimension = NET2.SpracheCSharp.Dimension;
 using de.ZentaVia.DemoViewer;
 
 namespace N2C

@@ -1,5 +1,5 @@
 using System.Data.SqlClient;
-using de.ITVisions.DemoViewer;
+using de.ZentaVia.DemoViewer;
 
 namespace NET2
 {

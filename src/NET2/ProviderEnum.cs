@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using de.ITVisions.DemoViewer;
+using de.ZentaVia.DemoViewer;
 using System.Data.Common;
 using System.Data.Sql;
 

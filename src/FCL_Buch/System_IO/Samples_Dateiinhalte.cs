@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using WWWings.GL;
 
 namespace FCL_Buch.System_IO
 {

@@ -1,6 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
-using de.ITVisions.DemoViewer;
+using de.ZentaVia.DemoViewer;
 using System.Data.Common;
 
 namespace N2C_CS.ADONET

@@ -63,7 +63,7 @@ namespace NET2.SpracheCSharp
 
             int e2 = 0;
             TesteE2(e2);
-            System.Console.WriteLine(e1.Value);
+            if (e1.HasValue) System.Console.WriteLine(e1.Value);
             // ?? gives -1 only when e1 has no value.
             e2 = e1 ?? -1;
 

@@ -69,10 +69,10 @@ namespace NET2.SpracheCSharp
 			else
 				Demo.Print("Neues Gleichgeschlechtliches Doppel!");
 
-			// The "as" cast yields null for types not derived from Mensch, so accessing Name then
-			// throws NullReferenceException.
-			Console.WriteLine("Spieler 1 = " + (Spieler1 as Mensch).Name + "(" + Spieler1.GetType().ToString() + ")");
-			Console.WriteLine("Spieler 2 = " + (Spieler2 as Mensch).Name + "(" + Spieler2.GetType().ToString() + ")");
+			// The "as" cast yields null for types not derived from Mensch; those print themselves
+			// instead of a Name.
+			Console.WriteLine("Spieler 1 = " + (Spieler1 is Mensch ? (Spieler1 as Mensch).Name : Spieler1.ToString()) + "(" + Spieler1.GetType().ToString() + ")");
+			Console.WriteLine("Spieler 2 = " + (Spieler2 is Mensch ? (Spieler2 as Mensch).Name : Spieler2.ToString()) + "(" + Spieler2.GetType().ToString() + ")");
 		}
 	}
 

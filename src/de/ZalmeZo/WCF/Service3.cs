@@ -1,3 +1,4 @@
+using de.ZalmeZo.TestService;
 namespace de.ZalmeZo.WCF {
     using System;
 
