@@ -22,7 +22,7 @@ namespace NET2
         {
 
 
-            de.ZalmeZo.DAL.Flug_DataManager.Init();
+            new de.ZalmeZo.DAL.Flug_DataManager().Init();
 
 
         }

@@ -44,6 +44,24 @@ namespace DemoViewer.Tests
                 File.Delete(f);
         }
 
+        /// <summary>Runs SQL on the demo database directly, as another program would; returns the first value.</summary>
+        public static long Datenbank(string Sql)
+        {
+            using (Mono.Data.Sqlite.SqliteConnection c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(Programm, "WorldWideWings.db")))
+            {
+                c.Open();
+                new Mono.Data.Sqlite.SqliteCommand("PRAGMA busy_timeout = 10000", c).ExecuteNonQuery();
+                using (Mono.Data.Sqlite.SqliteCommand Befehl = new Mono.Data.Sqlite.SqliteCommand(Sql, c))
+                    return Convert.ToInt64(Befehl.ExecuteScalar());
+            }
+        }
+
+        /// <summary>Counts how often Text stands in Ausgabe.</summary>
+        public static int Anzahl(string Ausgabe, string Text)
+        {
+            return Ausgabe.Split(new string[] { Text }, StringSplitOptions.None).Length - 1;
+        }
+
         /// <summary>The number that the viewer's list gives the entry.</summary>
         public static int Nummer(string Name)
         {
@@ -68,6 +86,14 @@ namespace DemoViewer.Tests
         public string ImHintergrund(string Eingabe, Func<string, bool> Bis, int Sekunden)
         {
             return ImHintergrund(new StringReader(Eingabe), Bis, Sekunden);
+        }
+
+        /// <summary>A keyboard for demos that wait at ReadLine: each line comes when the test types it.</summary>
+        public class Tastatur : TextReader
+        {
+            readonly System.Collections.Concurrent.BlockingCollection<string> Zeilen = new System.Collections.Concurrent.BlockingCollection<string>();
+            public void Tippen(string Zeile) { Zeilen.Add(Zeile); }
+            public override string ReadLine() { return Zeilen.Take(); }
         }
 
         public string ImHintergrund(TextReader Eingabe, Func<string, bool> Bis, int Sekunden)
