@@ -24,6 +24,9 @@ namespace DemoViewer.Tests
             Arbeitsordner = Path.Combine(Wurzel, Path.Combine("bin", "Debug"));
             Kopieren(Path.Combine(Programm, "_daten"), Path.Combine(Wurzel, "_daten"));
             Kopieren(Path.Combine(Programm, "_daten"), Path.Combine(Arbeitsordner, "_daten"));
+            // the event logs of this test: Mono's file-based log, with the Application log as on Windows
+            Directory.CreateDirectory(Path.Combine(Path.Combine(Wurzel, "eventlog"), "Application"));
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(Wurzel, "eventlog"));
             Environment.CurrentDirectory = Arbeitsordner;
         }
 
@@ -54,6 +57,19 @@ namespace DemoViewer.Tests
                 using (Mono.Data.Sqlite.SqliteCommand Befehl = new Mono.Data.Sqlite.SqliteCommand(Sql, c))
                     return Convert.ToInt64(Befehl.ExecuteScalar());
             }
+        }
+
+        /// <summary>Clicks away the message boxes that a demo shows.</summary>
+        public static void Wegklicken()
+        {
+            System.Collections.Generic.List<System.Windows.Forms.Form> Offen = new System.Collections.Generic.List<System.Windows.Forms.Form>();
+            try
+            {
+                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms) Offen.Add(f);
+            }
+            catch (InvalidOperationException) { }   // the list changed while the demo's thread opened one
+            foreach (System.Windows.Forms.Form f in Offen)
+                if (f != null && f.IsHandleCreated) f.BeginInvoke(new System.Windows.Forms.MethodInvoker(f.Close));
         }
 
         /// <summary>Counts how often Text stands in Ausgabe.</summary>

@@ -56,9 +56,9 @@ namespace FCL_Buch.System_IO
             BinaryReader sw = new BinaryReader(fs);
             sw.BaseStream.Seek(0, SeekOrigin.Begin);
             string Text = string.Empty;
-            // PeekChar decodes a character and can throw on byte sequences that are not valid in
-            // the reader's encoding.
-            while (sw.PeekChar() > -1)
+            // Reads up to the end of the stream; PeekChar would decode characters and throw on
+            // byte sequences that are not valid in the reader's encoding.
+            while (sw.BaseStream.Position < sw.BaseStream.Length)
             {
                 if (Text != "") Text += ",";
                 // Reads single bytes, not the ints that were written, so each value appears as its

@@ -78,7 +78,7 @@ namespace NET2.FCL
       reader.BaseStream.Seek(0, SeekOrigin.Begin);
 
       string sBit = string.Empty;
-      while (reader.PeekChar() > -1)
+      while (reader.BaseStream.Position < reader.BaseStream.Length)
       {
 	if (sBit != "")
 		  sBit += ",";

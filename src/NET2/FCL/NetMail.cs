@@ -34,7 +34,7 @@ namespace NET2.FCL
             MailMessage eMail = new MailMessage(from, anwalt, Subject, Body);
 
             // Anhang mitgeben:
-            string file = @"d:\temp\flugdaten.xml";
+            string file = @"..\..\_daten\flugdaten.xml";
             // Attachment opens the file when it is constructed; a missing path throws before
             // anything is sent.
             Attachment attach = new Attachment(file);
@@ -52,9 +52,9 @@ namespace NET2.FCL
             eMail.Attachments.Add(attach);
 
 
-            SmtpClient relay = new SmtpClient("smtp.example");
+            SmtpClient relay = new SmtpClient();
 
-            // Network hands the mail straight to the named SMTP host on the default port.
+            // Network hands the mail straight to the SMTP host and port of the configuration file.
             relay.DeliveryMethod = SmtpDeliveryMethod.Network;
 
             // Send blocks until the server accepts the message, or throws SmtpException.

@@ -18,7 +18,7 @@ namespace NET2.FCL
 		public SystemIODemo()
 		{
 			//Datei in den Stream...
-			FileStream fs = new FileStream(@"c:\test.doc",FileMode.Open,FileAccess.Read,FileShare.Read);
+			FileStream fs = new FileStream(@"..\..\_daten\test.doc",FileMode.Open,FileAccess.Read,FileShare.Read);
          
 			//und Daten einlesen:
 			byte[] buffer = new byte[(int)fs.Length];
@@ -28,7 +28,7 @@ namespace NET2.FCL
 			fs.Close();
 
 			//komprimit...
-			FileStream fs_compress = new FileStream(@"c:\test.zip",FileMode.Create,FileAccess.Write,FileShare.Read);
+			FileStream fs_compress = new FileStream(@"..\..\_daten\test.zip",FileMode.Create,FileAccess.Write,FileShare.Read);
 
 			GZipStream comp = new GZipStream(fs_compress,CompressionMode.Compress);
 
