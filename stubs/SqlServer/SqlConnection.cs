@@ -58,11 +58,11 @@ namespace System.Data.SqlClient
             Ausfuehren("ATTACH DATABASE @Datei AS dbo", Datei);
         }
 
-        void Ausfuehren(string Sql, string Datei)
+        void Ausfuehren(string Sql, string Pfad)
         {
             using (SqliteCommand Befehl = new SqliteCommand(Sql, Verbindung))
             {
-                if (Datei != null) Befehl.Parameters.AddWithValue("@Datei", Datei);
+                if (Pfad != null) Befehl.Parameters.AddWithValue("@Datei", Pfad);
                 Befehl.ExecuteNonQuery();
             }
         }
