@@ -287,7 +287,7 @@ namespace System.DirectoryServices
         internal SearchResult(string Pfad, Dictionary<string, List<object>> Eintrag, StringCollection ZuLaden)
         {
             foreach (KeyValuePair<string, List<object>> a in Eintrag)
-                if (ZuLaden.Count == 0 || ZuLaden.Contains(a.Key) || Contains(ZuLaden, a.Key))
+                if (ZuLaden.Count == 0 || Contains(ZuLaden, a.Key))
                     eigenschaften.Hinzufuegen(a.Key.ToLower(), a.Value);
             eigenschaften.Hinzufuegen("adspath", new List<object>(new object[] { Pfad }));
         }

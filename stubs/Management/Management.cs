@@ -208,8 +208,6 @@ namespace System.Management
             objekte = Objekte;
         }
 
-        public int Count { get { return objekte.Count; } }
-
         public IEnumerator GetEnumerator() { return objekte.GetEnumerator(); }
     }
 

@@ -95,7 +95,6 @@ namespace System.Data.SqlClient
         }
 
         public string Id { get { return id; } }
-        public bool HasChanges { get; private set; }
         public event OnChangeEventHandler OnChange;
 
         /// <summary>Once the command has run: its result now, then again every second on a connection of its own.</summary>
@@ -122,7 +121,6 @@ namespace System.Data.SqlClient
                         Nachher = Ergebnis(Abfrage, out ZeilenNachher);
                     } while (Nachher == Vorher);
                     Verbindung.Close();
-                    HasChanges = true;
                     SqlNotificationInfo Info = ZeilenNachher > Zeilen ? SqlNotificationInfo.Insert : ZeilenNachher < Zeilen ? SqlNotificationInfo.Delete : SqlNotificationInfo.Update;
                     if (OnChange != null)
                         OnChange(this, new SqlNotificationEventArgs(SqlNotificationType.Change, Info, SqlNotificationSource.Data));

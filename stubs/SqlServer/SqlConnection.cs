@@ -18,7 +18,11 @@ namespace System.Data.SqlClient
         internal readonly Hashtable Statistik = new Hashtable();
         DateTime geoeffnetAm;
 
-        public SqlConnection() { StatistikZuruecksetzen(); }
+        public SqlConnection()
+        {
+            foreach (string Name in new string[] { "ConnectionTime", "ExecutionTime", "ServerRoundtrips", "SelectCount", "SelectRows", "IduCount", "IduRows", "Transactions" })
+                Statistik[Name] = 0L;
+        }
 
         public SqlConnection(string connectionString) : this()
         {
@@ -157,12 +161,6 @@ namespace System.Data.SqlClient
             if (StatisticsEnabled) Statistik[Name] = (long)Statistik[Name] + Anzahl;
         }
 
-        void StatistikZuruecksetzen()
-        {
-            foreach (string Name in new string[] { "ConnectionTime", "ExecutionTime", "ServerRoundtrips", "SelectCount", "SelectRows", "IduCount", "IduRows", "Transactions" })
-                Statistik[Name] = 0L;
-        }
-
         /// <summary>What this connection has done while StatisticsEnabled was on.</summary>
         public IDictionary RetrieveStatistics()
         {
@@ -170,11 +168,6 @@ namespace System.Data.SqlClient
             if (StatisticsEnabled && State == ConnectionState.Open)
                 Stand["ConnectionTime"] = (long)Stand["ConnectionTime"] + (long)(DateTime.Now - geoeffnetAm).TotalMilliseconds;
             return Stand;
-        }
-
-        public void ResetStatistics()
-        {
-            StatistikZuruecksetzen();
         }
     }
 
