@@ -134,18 +134,41 @@ namespace DemoViewer.Tests
         {
             foreach (string Klasse in new string[] { "NET2.FCL.Ereignisprotokolle", "N2C.FCL.Ereignisprotokolle" })
             {
-                bool Geschrieben = false;
-                string Ausgabe = new Viewer("Watcher").ImHintergrund(Viewer.Nummer(Klasse + ".EventLog_Watcher") + "\n\n", a =>
+                Viewer.Tastatur Tastatur = new Viewer.Tastatur();
+                Tastatur.Tippen(Viewer.Nummer(Klasse + ".EventLog_Watcher").ToString());
+                int Schritt = 0;
+                DateTime Geschrieben = DateTime.MaxValue;
+                string Ausgabe = new Viewer("Watcher").ImHintergrund(Tastatur, a =>
                 {
-                    if (!Geschrieben && a.Contains("Eintrag geschrieben!"))
+                    if (Schritt == 0 && a.Contains("Eintrag geschrieben!"))
                     {
                         System.Diagnostics.EventLog.WriteEntry("DemoViewer.Tests", "Während der Überwachung", System.Diagnostics.EventLogEntryType.Error, 99);
-                        Geschrieben = true;
+                        Schritt = 1;
                     }
-                    if (a.Contains("Während der Überwachung")) Viewer.Wegklicken();
+                    else if (Schritt == 1 && a.Contains("Während der Überwachung"))
+                    {
+                        Viewer.Wegklicken();
+                        Schritt = 2;
+                    }
+                    else if (Schritt == 2 && Viewer.Anzahl(a, "Nummer der Demo (leere Eingabe beendet): ") == 2)
+                    {
+                        // the box is closed and the viewer lists again: what is written now is no longer watched
+                        System.Diagnostics.EventLog.WriteEntry("DemoViewer.Tests", "Nach dem Ende", System.Diagnostics.EventLogEntryType.Error, 98);
+                        Geschrieben = DateTime.Now;
+                        Schritt = 3;
+                    }
+                    else if (Schritt == 3 && DateTime.Now > Geschrieben.AddSeconds(3))
+                    {
+                        Tastatur.Tippen("");
+                        Schritt = 4;
+                    }
                     return false;
                 }, 60);
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                Assert.Equal(4, Schritt);
                 Assert.Contains(Environment.NewLine + "Error:99:(0):Während der Überwachung:DemoViewer.Tests:", Ausgabe);
+                Assert.DoesNotContain("Nach dem Ende", Ausgabe);
                 Assert.DoesNotContain("Ausnahme", Ausgabe);
                 Assert.EndsWith("Nummer der Demo (leere Eingabe beendet): ", Ausgabe);
             }

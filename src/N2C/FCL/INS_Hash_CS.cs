@@ -98,8 +98,9 @@ namespace N2C.FCL
 			// nun kann man hier etwas tun...
 			System.Threading.Thread.Sleep(5000);
             EreignisprotokollEintrag_Schreiben();
-            // The watcher stays active only while this modal box keeps the method from returning.
+            // The watcher stays active while this modal box is open and is closed when it is clicked away.
             System.Windows.Forms.MessageBox.Show("Klicken Sie hier, um die Überwachung zu beenden!", "Überwachung");
+            watcher.Close();
 
 		}
 

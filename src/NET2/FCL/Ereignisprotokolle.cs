@@ -146,6 +146,7 @@ namespace NET2.FCL
             MessageBox.Show(
                     "Klicken Sie hier, um die Überwachung zu beenden!",
                     "Überwachung");
+            elw.Close();
         }
 
 
