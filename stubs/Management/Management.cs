@@ -153,10 +153,8 @@ namespace System.Management
         {
             ManagementObject o = new ManagementObject();
             o.pfad = pfad;
-            foreach (string n in Namen)
-                if (n == "*" || eigenschaften.ContainsKey(n))
-                    foreach (KeyValuePair<string, object> e in eigenschaften)
-                        if (n == "*" || string.Equals(e.Key, n, StringComparison.OrdinalIgnoreCase)) o.eigenschaften[e.Key] = e.Value;
+            foreach (KeyValuePair<string, object> e in eigenschaften)
+                if (Array.Exists(Namen, n => n == "*" || string.Equals(e.Key, n, StringComparison.OrdinalIgnoreCase))) o.eigenschaften[e.Key] = e.Value;
             return o;
         }
     }

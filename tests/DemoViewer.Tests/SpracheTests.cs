@@ -40,7 +40,7 @@ namespace DemoViewer.Tests
         {
             string Ausgabe = new Viewer("Still").Starten("NET2.SpracheCSharp.Datentypen.run", "NET2.SpracheCSharp.Datentypen.CLSKonformitaet",
                 "N2C.Datentypen.run", "N2C.Datentypen.CLSKonformitaet", "NET2.FCL.CollectionDemo", "N2C.FCL.CollectionDemo");
-            Assert.Equal(6, Ausgabe.Split(new string[] { "--- Starte " }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(6, Viewer.Anzahl(Ausgabe, "--- Starte "));
             Assert.DoesNotContain("Ausnahme", Ausgabe);
         }
 
@@ -57,7 +57,7 @@ namespace DemoViewer.Tests
             string Ausgabe = new Viewer("Converter").Starten("NET2.FCL.Converter", "N2C.FCL.Converter");
             string Erwartet = "OK" + Environment.NewLine + "--- Base64-Codierung einer Bytefolge" + Environment.NewLine
                 + "Bytefolge als String: FxgXIhcDCQ==" + Environment.NewLine + "Ursprüngliche Bytefolge:" + Environment.NewLine + "23;24;23;34;23;3;9;";
-            Assert.Equal(2, Ausgabe.Split(new string[] { Erwartet }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(2, Viewer.Anzahl(Ausgabe, Erwartet));
         }
 
         [Fact]
