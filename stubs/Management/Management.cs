@@ -1,7 +1,8 @@
 // Stand-in for WMI, the management service of a Windows machine (Mono's System.Management throws
 // NotImplementedException): whatever server a path names, this machine answers, for
 // Win32_OperatingSystem, Win32_LogicalDisk (C: is /) and Win32_Service (the running processes).
-// A method call such as "reboot" is recorded and answered 0; this machine is never rebooted.
+// A method call such as "reboot" is recorded and answered 0 where the scope enables privileges, else
+// 1314 (privilege not held); this machine is never rebooted. A scope must name root\cimv2.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -60,9 +61,17 @@ namespace System.Management
         public ManagementScope(string path)
         {
             Path = new ManagementPath(path);
+            Options = new ConnectionOptions();
         }
 
         public ManagementPath Path { get; set; }
+
+        public ConnectionOptions Options { get; set; }
+    }
+
+    public class ConnectionOptions
+    {
+        public bool EnablePrivileges { get; set; }
     }
 
     public class SelectQuery
@@ -82,6 +91,7 @@ namespace System.Management
 
         readonly Dictionary<string, object> eigenschaften = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         ManagementPath pfad;
+        internal ManagementScope bereich;
 
         internal ManagementObject() { }
 
@@ -110,6 +120,7 @@ namespace System.Management
 
         public object InvokeMethod(string methodName, object[] args)
         {
+            if (bereich == null || !bereich.Options.EnablePrivileges) return 1314u;   // ERROR_PRIVILEGE_NOT_HELD
             lock (Aufrufe) Aufrufe.Add(Path.ClassName + "." + methodName);
             return 0u;
         }
@@ -166,20 +177,27 @@ namespace System.Management
         public ManagementClass(string path)
         {
             pfad = new ManagementPath(path);
+            Scope = new ManagementScope(path.Split(':')[0]);
         }
+
+        public ManagementScope Scope { get; private set; }
 
         public ManagementObjectCollection GetInstances()
         {
-            return new ManagementObjectCollection(ManagementObject.Instanzen(pfad.ClassName));
+            List<ManagementObject> Liste = ManagementObject.Instanzen(pfad.ClassName);
+            foreach (ManagementObject o in Liste) o.bereich = Scope;
+            return new ManagementObjectCollection(Liste);
         }
     }
 
     public class ManagementObjectSearcher
     {
+        readonly ManagementScope bereich;
         readonly SelectQuery abfrage;
 
         public ManagementObjectSearcher(ManagementScope scope, SelectQuery query)
         {
+            bereich = scope;
             abfrage = query;
         }
 
@@ -188,6 +206,7 @@ namespace System.Management
         {
             Match m = Regex.Match(abfrage.QueryString, @"^\s*select\s+(.+?)\s+from\s+(\w+)(?:\s+where\s+(\w+)\s*=\s*'([^']*)')?\s*$", RegexOptions.IgnoreCase);
             if (!m.Success) throw new ManagementException("Ungültige Abfrage");
+            if (!string.Equals(bereich.Path.NamespacePath, @"root\cimv2", StringComparison.OrdinalIgnoreCase)) throw new ManagementException("Ungültiger Namespace");
             string[] Namen = Regex.Split(m.Groups[1].Value.Trim(), @"\s*,\s*");
             List<ManagementObject> Liste = new List<ManagementObject>();
             foreach (ManagementObject o in ManagementObject.Instanzen(m.Groups[2].Value))

@@ -56,7 +56,7 @@ namespace DemoViewer.Tests
             Assert.Contains("Datei komprimiert!", Ausgabe);
             string Daten = Path.Combine(Path.Combine(Path.Combine(v.Arbeitsordner, ".."), ".."), "_daten");
             MemoryStream Entpackt = new MemoryStream();
-            using (GZipStream z = new GZipStream(File.OpenRead(Path.Combine(Daten, "test.zip")), CompressionMode.Decompress))
+            using (GZipStream z = new GZipStream(File.OpenRead(Path.Combine(Daten, "test.gz")), CompressionMode.Decompress))
                 z.CopyTo(Entpackt);
             Assert.Equal(File.ReadAllBytes(Path.Combine(Daten, "test.doc")), Entpackt.ToArray());
         }
@@ -124,8 +124,11 @@ namespace DemoViewer.Tests
                 Assert.Contains(Environment.NewLine + "N2C-B5" + Environment.NewLine, Ausgabe);
                 Assert.Contains("Letzte 10 Einträge von 1 Einträgen aus dem Protokoll Application", Ausgabe);
                 Assert.Contains("Warning:7:(0):Vorher geschrieben:DemoViewer.Tests:", Ausgabe);
-                Assert.Contains("Log gelöscht!", Ausgabe);
-                Assert.False(System.Diagnostics.EventLog.Exists("Application"));
+                // NET2 clears the entries of Application; N2C deletes its own log N2C-B5, and Application keeps its entry
+                bool Net2 = Klasse.StartsWith("NET2.");
+                Assert.Contains(Net2 ? "Einträge gelöscht!" : "Log gelöscht!", Ausgabe);
+                Assert.Equal(Net2 ? 0 : 1, new System.Diagnostics.EventLog("Application").Entries.Count);
+                Assert.Equal(Net2, System.Diagnostics.EventLog.Exists("N2C-B5"));
             }
         }
 
@@ -146,10 +149,9 @@ namespace DemoViewer.Tests
                         Schritt = 1;
                     }
                     else if (Schritt == 1 && a.Contains("Während der Überwachung"))
-                    {
-                        Viewer.Wegklicken();
                         Schritt = 2;
-                    }
+                    else if (Schritt == 2 && Viewer.Anzahl(a, "Nummer der Demo (leere Eingabe beendet): ") < 2)
+                        Viewer.Wegklicken();    // again, until the box has come up and is closed
                     else if (Schritt == 2 && Viewer.Anzahl(a, "Nummer der Demo (leere Eingabe beendet): ") == 2)
                     {
                         // the box is closed and the viewer lists again: what is written now is no longer watched

@@ -43,7 +43,8 @@ namespace N2C.FCL
 			}
 			
 			// Neuen Log-Eintrag 
-			System.Diagnostics.EventLog.WriteEntry(SourceName, "Anwendung gestartet", System.Diagnostics.EventLogEntryType.Information, 1234);
+			using (System.Diagnostics.EventLog Log = new System.Diagnostics.EventLog(LogName, Server, SourceName))
+				Log.WriteEntry("Anwendung gestartet", System.Diagnostics.EventLogEntryType.Information, 1234);
 			Demo.Print("Eintrag geschrieben!");
 		}
 
@@ -72,12 +73,13 @@ namespace N2C.FCL
 				}
 
 			}
+			Log.Close();
 		}
 
 		public void Ereignisprotokoll_Loeschen()
 		{
-			// Log löschen
-			string LogName = "Application";
+			// Log löschen: das eigene Protokoll der Demo, nicht das Anwendungsprotokoll
+			string LogName = "N2C-B5";
 			string Server = "server1.example";
 			// Deletes the whole log with all entries and sources, not just its entries.
 			System.Diagnostics.EventLog.Delete(LogName, Server);
@@ -88,7 +90,8 @@ namespace N2C.FCL
 		{
 			System.Diagnostics.EventLog watcher = new System.Diagnostics.EventLog();
 			watcher.Log = "Application";
-			watcher.MachineName = "server1.example";
+			// EntryWritten events are only raised for the local computer.
+			watcher.MachineName = ".";
 
 			// hier EventHandler binden
 			watcher.EntryWritten += new System.Diagnostics.EntryWrittenEventHandler(EventLog_NeuerEintrag);

@@ -55,7 +55,7 @@ namespace NET2.FCL
             Demo.Print("Datei " + datName + " gelöscht!");
           }
 
-          newFile.Create();
+          newFile.Create().Close();
           Demo.Print("Datei " + newFile.Name + " erzeugt!");
           }
       }

@@ -54,11 +54,10 @@ namespace NET2.FCL
                 Demo.Print("Quelle angelegt!");
             }
 
-            // Eintrag schreiben
-            EventLog.WriteEntry(meineEreignisQuelle, "Anwendung gestartet",
+            // Eintrag schreiben, auf der Maschine, auf der die Quelle angelegt wurde
+            using (EventLog el = new EventLog(meinQuellprotokoll, REMOTE_ComputerName, meineEreignisQuelle))
+                el.WriteEntry("Anwendung gestartet",
                     EventLogEntryType.Information, 1234);
-            // WriteEntry with a source name only writes to the log that this source is registered
-            // for.
             Demo.Print("Eintrag geschrieben!");
         }
 
@@ -104,6 +103,7 @@ namespace NET2.FCL
                         e.UserName + ":" );
                 }
             }
+            el.Close();
 
         }
 
@@ -114,20 +114,20 @@ namespace NET2.FCL
             string quelle = "Application";
             string REMOTE_ComputerName="eventhost.example";
 
-            // EventLog.Delete removes the whole Application log on the remote machine, not just
-            // its entries.
-            EventLog.Delete(quelle,REMOTE_ComputerName);
-            Demo.Print("Log gelöscht!");
+            // Clear removes the entries; the Application log itself stays.
+            using (EventLog el = new EventLog(quelle, REMOTE_ComputerName))
+                el.Clear();
+            Demo.Print("Einträge gelöscht!");
         }
 
         // Verwenden eines EventLog-Objektes zum Überwachen der Protokoll-Events
         public void EventLog_Watcher()
         {
             // Log and MachineName are set before EnableRaisingEvents, so events come from this
-            // log.
+            // log; EntryWritten events are only raised for the local computer.
             EventLog elw = new EventLog();
             elw.Log = "Application";
-            elw.MachineName = "eventhost.example";
+            elw.MachineName = ".";
 
             // Eventhandler für neuen Eintrag registrieren Methodenzeiger:
             elw.EntryWritten += new EntryWrittenEventHandler(EventLog_NeuerEintrag);

@@ -57,8 +57,9 @@ namespace NET2.FCL
             // Network hands the mail straight to the SMTP host and port of the configuration file.
             relay.DeliveryMethod = SmtpDeliveryMethod.Network;
 
-            // Send blocks until the server accepts the message, or throws SmtpException.
-            relay.Send(eMail); 
+            // Send blocks until the server accepts the message, or throws SmtpException; then the
+            // message with its attachment file and the client are released.
+            using (eMail) using (relay) relay.Send(eMail); 
 
 
             System.Console.WriteLine("Nachricht gesendet!");

@@ -28,7 +28,7 @@ namespace NET2.FCL
 			fs.Close();
 
 			//komprimit...
-			FileStream fs_compress = new FileStream(@"..\..\_daten\test.zip",FileMode.Create,FileAccess.Write,FileShare.Read);
+			FileStream fs_compress = new FileStream(@"..\..\_daten\test.gz",FileMode.Create,FileAccess.Write,FileShare.Read);
 
 			GZipStream comp = new GZipStream(fs_compress,CompressionMode.Compress);
 

@@ -16,6 +16,8 @@ namespace NET2.FCL
 			// The class path names the remote host, so this acts on every operating-system
 			// instance found there.
 			ManagementClass mClass = new ManagementClass(@"\\demohost.example\root\CIMV2:" + "Win32_OperatingSystem");
+			// Reboot needs the shutdown privilege, which WMI only uses when it is enabled.
+			mClass.Scope.Options.EnablePrivileges = true;
 			ManagementObjectCollection mObjCol = mClass.GetInstances();
 			 
 			 
@@ -46,8 +48,8 @@ namespace NET2.FCL
 
 				// This restarts the target machine immediately; output after it may not be seen if
 				// the target is the local machine.
-				mObj.InvokeMethod("reboot", null);
-				Demo.PrintSubHeader("Reboot eingeleitet!");
+				uint Ergebnis = (uint)mObj.InvokeMethod("reboot", null);
+				Demo.PrintSubHeader(Ergebnis == 0 ? "Reboot eingeleitet!" : "Reboot fehlgeschlagen, Fehlercode " + Ergebnis);
 				 
 
 			}
@@ -75,7 +77,7 @@ namespace NET2.FCL
         public void WMI_Dienste_Auflisten()
         {
             Demo.PrintSubHeader("WQL-Datenabfrage: Liste aller laufenden Dienste");
-            ManagementScope s = new ManagementScope(@"\demohost.example");
+            ManagementScope s = new ManagementScope(@"\\demohost.example\root\cimv2");
             // The query loads only name and state, so other properties of the returned objects are
             // not populated.
             SelectQuery q = new SelectQuery("select name,state from Win32_Service where state='running'");
