@@ -64,6 +64,7 @@ namespace NET2
             Console.WriteLine("Hat der Befehl Zeilen geliefert? " + Rdr.HasRows);
 
             PrintReader(Rdr);
+            Rdr.Close();
         }
         public void run_Polling()
         {
@@ -87,6 +88,7 @@ namespace NET2
             SqlDataReader Rdr = Cmd.EndExecuteReader(Status);
             Console.WriteLine("Daten (Polling):");
             PrintReader(Rdr);
+            Rdr.Close();
         }
 
 
@@ -108,6 +110,7 @@ namespace NET2
             SqlDataReader Rdr = Cmd.EndExecuteReader(Status);
             Console.WriteLine("Daten (Wartemodell):");
             PrintReader(Rdr);
+            Rdr.Close();
 
         }
 

@@ -21,6 +21,7 @@ namespace NET2
             Da.Fill(Ds);
             // Affects only later serialization of Ds; filling is independent of this setting.
             Ds.RemotingFormat = SerializationFormat.Binary;
+            conn.Close();
         }
 
 

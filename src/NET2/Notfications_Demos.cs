@@ -44,10 +44,14 @@ namespace NET2
                 dep.OnChange += new OnChangeEventHandler(dep_OnChange);
                 dep2.OnChange += new OnChangeEventHandler(dep_OnChange);
 
-                // Running the command registers the notification subscription for dep.
+                // Running the commands registers the notification subscriptions for dep and dep2.
                 SqlDataReader rdr = Cmd.ExecuteReader();
 
                 Demo.PrintReader(rdr);
+                rdr.Close();
+                SqlDataReader rdr2 = Cmd2.ExecuteReader();
+                Demo.PrintReader(rdr2);
+                rdr2.Close();
 
 
                 // Warten (im Download ohne DoEvents!)

@@ -44,6 +44,7 @@ namespace NET2
             {
                 Demo.Print(entr.Key + " = " + entr.Value);
             }
+            c.Close();
             
         }
     }

@@ -48,7 +48,7 @@ namespace DemoViewer.Tests
             // the second run finds the flight that the first one added, and deletes it
             Assert.Contains("Lösche: 123" + Environment.NewLine + "Counter erhöht für: 100", Ausgabe.Substring(Zweiter));
             Assert.Equal(2, Viewer.Anzahl(Ausgabe, "Daten wurden aktualisiert!"));
-            Assert.Equal(2L, Viewer.Datenbank("SELECT FL_AnzahlStarts FROM FL_Fluege WHERE FL_FlugNr = 100"));
+            Assert.Equal(12L, Viewer.Datenbank("SELECT FL_AnzahlStarts FROM FL_Fluege WHERE FL_FlugNr = 100"));   // 10, increased by each run
             Assert.Equal(1L, Viewer.Datenbank("SELECT count(*) FROM FL_Fluege WHERE FL_FlugNr = 123"));
         }
 
@@ -135,20 +135,23 @@ namespace DemoViewer.Tests
         {
             foreach (string Demo in new string[] { "NET2.Notfications_Demos.run", "NET2.ADONET.Notfications_Demos.run" })
             {
+                // NET2 watches the flights from Berlin and from Frankfurt, and a change of flight 100 (from Frankfurt) is reported;
+                // NET2.ADONET watches the flights to Berlin, 400 among them
+                int Listen = Demo.StartsWith("NET2.ADONET") ? 1 : 2;
                 bool Geaendert = false;
                 string Ausgabe = Frisch("Notification").ImHintergrund(Viewer.Nummer(Demo) + "\n", a =>
                 {
-                    if (!Geaendert && a.Contains(" Zeilen)"))
+                    if (!Geaendert && Viewer.Anzahl(a, " Zeilen)") == Listen)
                     {
-                        Viewer.Datenbank("UPDATE FL_Fluege SET FL_Plaetze = FL_Plaetze + 1 WHERE FL_FlugNr IN (200, 400)");
+                        Viewer.Datenbank("UPDATE FL_Fluege SET FL_Plaetze = FL_Plaetze + 1 WHERE FL_FlugNr = " + (Listen == 1 ? 400 : 100));
                         Geaendert = true;
                     }
-                    return a.Contains("Info: Update") && Viewer.Anzahl(a, " Zeilen)") == 2;
+                    return a.Contains("Info: Update") && Viewer.Anzahl(a, " Zeilen)") == 2 * Listen;
                 }, 60);
                 // the demo's dots may come between the lines of the notification
                 foreach (string Zeile in new string[] { "Daten haben sich geändert!", "Typ: Change", "Quelle: Data", "Info: Update" })
                     Assert.Contains(Zeile, Ausgabe);
-                Assert.Contains(Demo.StartsWith("NET2.ADONET") ? "400\tHamburg\tBerlin\t121\t" : "200\tFrankfurt\t251", Ausgabe);   // read again after the change
+                Assert.Contains(Listen == 1 ? "400\tHamburg\tBerlin\t121\t" : "100\tBerlin\t251", Ausgabe);   // read again after the change
             }
         }
 

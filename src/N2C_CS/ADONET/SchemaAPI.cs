@@ -37,6 +37,7 @@ namespace N2C_CS.ADONET
             string[] restrictions = { null, null, "Fl_Fluege", null };
             schemaTable = openConnection.GetSchema("Columns", restrictions);
             Demo.PrintTable(schemaTable);
+            openConnection.Close();
         }
     }
 }

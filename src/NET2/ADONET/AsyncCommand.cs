@@ -60,6 +60,7 @@ namespace NET2.ADONET
             SqlDataReader reader = command.EndExecuteReader(result);
             Console.WriteLine("Hat der Befehl Zeilen geliefert? " + reader.HasRows);
             PrintReader(reader);
+            reader.Close();
         }
 
         //Methode 2: Polling
@@ -86,6 +87,7 @@ namespace NET2.ADONET
             SqlDataReader reader = command.EndExecuteReader(result);
             Console.WriteLine("Daten (Polling):");
             PrintReader(reader);
+            reader.Close();
         }
 
         //Methode 3: Warten auf Handle
@@ -110,6 +112,7 @@ namespace NET2.ADONET
             SqlDataReader reader = command.EndExecuteReader(result);
             Console.WriteLine("Daten (Wartemodell):");
             PrintReader(reader);
+            reader.Close();
 
         }
 

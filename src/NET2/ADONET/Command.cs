@@ -41,7 +41,7 @@ namespace NET2.ADONET
             }
             catch (Exception ex)
             {
-                trans.Rollback();
+                if (trans != null) trans.Rollback();
                 Demo.Print("Transaktion fehlgeschlagen: " + ex.Message);
             }
             finally

@@ -36,6 +36,7 @@ namespace NET2.ADONET
 
             // Format definiert, welches verwendet werden soll
             ds.RemotingFormat = SerializationFormat.Binary;
+            conn.Close();
 
             
         }

@@ -76,6 +76,8 @@ namespace NET2.ADONET
                 // columns and two-part table names such as dbo.FL_Fluege.
                 SqlDataReader reader = cmd.ExecuteReader();
                 Demo.PrintReader(reader);
+                reader.Close();
+                cmd.Connection.Close();
 
                 cmd = null;
                 

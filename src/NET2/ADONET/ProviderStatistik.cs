@@ -56,6 +56,7 @@ namespace NET2.ADONET
 			{
 				Demo.Print(entry.Key + " = " + entry.Value);
 			}
+			myConnection.Close();
 		}
 	}
 }

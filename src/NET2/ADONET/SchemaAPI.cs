@@ -74,6 +74,7 @@ namespace NET2.ADONET
 			Demo.PrintHeader("Reservierte Worte:");
 			schemaTable = myConnection.GetSchema(DbMetaDataCollectionNames.ReservedWords);
 			Demo.PrintTable(schemaTable);   
+			myConnection.Close();
 
 		}
 	}
