@@ -51,6 +51,9 @@ namespace de.ZalmeZo.ConsoleClient
             // The names come from the object read at the start; only the booking count is queried
             // again.
             Console.WriteLine("Passagier heißt: " + passagier._Vorname + " " + passagier._Nachname + " und hat " + proxiBuchung.HoleBuchungenFuerPassagier(passagier.PID).Length + " Buchungen!");
+            proxiFlugplan.Close();
+            proxiBuchung.Close();
+            proxiPassagier.Close();
 
             // Keeps the console open until Enter is pressed.
             Console.ReadLine();
@@ -70,7 +73,7 @@ namespace de.ZalmeZo.ConsoleClient
 
 
             // One second: a slow reply raises a timeout instead of waiting longer.
-            proxyCLient.Endpoint.Binding.ReceiveTimeout = new TimeSpan(0, 0, 1);
+            proxyCLient.Endpoint.Binding.SendTimeout = new TimeSpan(0, 0, 1);
 
             Console.WriteLine(proxyCLient.State);
             de.ZalmeZo.WCFServer.Flug flug = proxyCLient.HoleFlug(101);

@@ -51,6 +51,9 @@ namespace de.ZalmeZo.ConsoleClient {
             // p1 is reused because only its PID is needed, and the booking count is queried fresh,
             // so it includes both new bookings.
             Console.WriteLine("Passagier heißt: " + p1.Vorname + " " + p1.Nachname + " und hat " + bsc.HoleBuchungenFuerPassagier(p1.PID).Count + " Buchungen!");
+            fsc.Close();
+            bsc.Close();
+            psc.Close();
 
             // Keeps the console window open until Enter is pressed.
             Console.ReadLine();
@@ -65,7 +68,7 @@ namespace de.ZalmeZo.ConsoleClient {
             var fpsc = new  WCFServer.FlugplanServiceClient();
             // Das folgende Remote-System muss laufen, das ist natürlich vom Test abhängig
             fpsc.Endpoint.Address = new EndpointAddress("net.tcp://flightserver.example:1234/FlugplanService");
-            fpsc.Endpoint.Binding.ReceiveTimeout = new TimeSpan(0, 0, 1); // 1 Sekunde
+            fpsc.Endpoint.Binding.SendTimeout = new TimeSpan(0, 0, 1); // 1 Sekunde
             // A generated client opens its channel on the first call, so the state printed here
             // differs from the one after HoleFlug.
             Console.WriteLine(fpsc.State);

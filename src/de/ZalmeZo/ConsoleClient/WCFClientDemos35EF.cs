@@ -27,6 +27,7 @@ namespace de.ZalmeZo.ConsoleClient
 
             Flug f = result.HoleFlug(101);
             Console.WriteLine("Flug: " + f.FlugNr + " von " + f.AbflugOrt + " nach " + f.ZielOrt + " hat " + f.FreiePlaetze + " freie Plätze!");
+            factory.Close();
         }
 
         public static void Run()
@@ -60,8 +61,8 @@ namespace de.ZalmeZo.ConsoleClient
 
             client.SaveFlug(f);
 
-            // Reads flight 101, not flight 180 changed above.
-            f = client.GetFlug(101);
+            // Reads flight 180 again to check the saved seat count.
+            f = client.GetFlug(180);
             Console.WriteLine("Kontrolle: " + f.FreiePlaetze);
 
             de.ZentaVia.Util.Headline("---- Test 2: Flug löschen");
@@ -98,6 +99,7 @@ namespace de.ZalmeZo.ConsoleClient
             liste.Add(y);
 
             Console.WriteLine(client.SaveFluege(liste));
+            client.Close();
         }
     }
 }

@@ -15,9 +15,9 @@ namespace de.ZalmeZo.WCFClientDemos
             string uri = "http://localhost:88/Webservices/FlugplanserviceEF.svc";
             Binding wsHttp = new BasicHttpBinding();
 
-            // The contract comes from the WCF namespace but the factory uses the Vertraege
-            // interface; both must describe the same operations or the endpoint will not match.
-            var cd = ContractDescription.GetContract(typeof(de.ZalmeZo.WCF.IFlugplanServiceEF));
+            // The contract comes from the same Vertraege interface that the factory uses, so the
+            // channel's operations are found in the endpoint's description.
+            var cd = ContractDescription.GetContract(typeof(de.ZalmeZo.Vertraege.IFlugplanServiceEF));
 
             ServiceEndpoint endpoint = new ServiceEndpoint(cd, wsHttp, new EndpointAddress(uri));
 

@@ -119,9 +119,12 @@ namespace de.ZalmeZo.ConsoleClient.WCFClientDemos
             }
             try
             {
-                // Close is only valid on an opened channel; after a fault it would throw.
+                // Close is only valid on an opened channel; after a fault it would throw, so a faulted
+                // channel is aborted.
                 if (client.State == CommunicationState.Opened)
                     client.Close();
+                else
+                    client.Abort();
                 // The elapsed time covers all ten calls plus closing the client.
                 System.Windows.Forms.MessageBox.Show("Dauer= " + sw.ElapsedMilliseconds + " ms");
             }

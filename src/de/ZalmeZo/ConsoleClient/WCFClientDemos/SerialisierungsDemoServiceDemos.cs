@@ -15,6 +15,7 @@ namespace de.ZalmeZo.ConsoleClient.WCFClientDemos
             Stack<Kunde> k = ws.GetKundenStack();
             Dictionary<int, Kunde> a = ws.GetAnsprechpartner();
             Kunde[] l = ws.GetKundenList();
+            ws.Close();
         }
     }
 }
