@@ -152,7 +152,7 @@ namespace DemoViewer.Tests
                         Schritt = 2;
                     else if (Schritt == 2 && Viewer.Anzahl(a, "Nummer der Demo (leere Eingabe beendet): ") < 2)
                         Viewer.Wegklicken();    // again, until the box has come up and is closed
-                    else if (Schritt == 2 && Viewer.Anzahl(a, "Nummer der Demo (leere Eingabe beendet): ") == 2)
+                    else if (Schritt == 2)
                     {
                         // the box is closed and the viewer lists again: what is written now is no longer watched
                         System.Diagnostics.EventLog.WriteEntry("DemoViewer.Tests", "Nach dem Ende", System.Diagnostics.EventLogEntryType.Error, 98);
