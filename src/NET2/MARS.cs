@@ -37,14 +37,14 @@ namespace NET2
                 r2.Close();
 
                 Demo.Print("Lösche diese Buchungen...");
-                string sqlUpdate = "Delete from GF_GebuchteFluege where GF_FL_FlugNr = @FlugNr";
+                string sqlDelete = "Delete from GF_GebuchteFluege where GF_FL_FlugNr = @FlugNr";
 
-                SqlCommand cmdU = c.CreateCommand();
-                cmdU.CommandText = sqlUpdate;
-                cmdU.Parameters.AddWithValue("@FlugNr", r["FL_FlugNr"]);
+                SqlCommand cmdDel = c.CreateCommand();
+                cmdDel.CommandText = sqlDelete;
+                cmdDel.Parameters.AddWithValue("@FlugNr", r["FL_FlugNr"]);
                 // This returns the number of deleted rows, which is 0 when the flight has no
                 // bookings.
-                int anz = cmdU.ExecuteNonQuery();
+                int anz = cmdDel.ExecuteNonQuery();
                 Demo.Print("Befehl ausgeführt: " + anz + " Buchungen gelöscht!");
             }
             r.Close();

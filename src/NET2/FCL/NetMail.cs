@@ -25,13 +25,13 @@ namespace NET2.FCL
             System.Console.WriteLine("Senden einer E-Mail...");
 
             // Neue Nachricht erstellen:
-            string anwalt = "demo@mail.example";
+            string to = "demo@mail.example";
             string from = "demo@mail.example";
             string Subject = "Betreff";
             string Body = "Body";
 
             // Neue Nachricht anlegen:
-            MailMessage eMail = new MailMessage(from, anwalt, Subject, Body);
+            MailMessage eMail = new MailMessage(from, to, Subject, Body);
 
             // Anhang mitgeben:
             string file = @"..\..\_daten\flugdaten.xml";

@@ -18,10 +18,10 @@ namespace NET2.FCL
             Demo.Print("# Anlegen des Benutzerkontos: mmuster");
 
             DirectoryEntry AG = new DirectoryEntry("LDAP://dc1.example/OU=demo,DC=demo,DC=example");
-            DirectoryEntries Captcha = AG.Children;
+            DirectoryEntries Eintraege = AG.Children;
             // The "cn=" prefix forms the relative name of the new child entry under the OU; Add
             // only builds it locally until CommitChanges.
-            DirectoryEntry NeuerUser = Captcha.Add("cn=mmuster", "user");
+            DirectoryEntry NeuerUser = Eintraege.Add("cn=mmuster", "user");
             NeuerUser.Properties["sAMAccountName"].Add("mmuster");
             NeuerUser.Properties["l"].Add("Musterstadt");
             NeuerUser.Properties["telephoneNumber"].Add("++49 000 0000000");

@@ -17,37 +17,37 @@ namespace NET2.SpracheCSharp
         {
             // ----------------------------------------------------------------------
 	   // Some People ...
-	   Frau schröder = new Frau("Angela Merkel");
+	   Frau merkel = new Frau("Angela Merkel");
 	    Frau südmuth = new Frau("Rita Süßmuth");
             
-	    Mann haider = new Mann("Gerhard Schröder");
+	    Mann schröder = new Mann("Gerhard Schröder");
 	    Mann stoiber = new Mann("Edmund Stoiber");
 	    Mann fischer = new Mann("Joschka Fischer");
 
 	    // Attention very old fashioned way to store the people ...
 	    ArrayList alteListe = new ArrayList();
-	    alteListe.Add(schröder);
+	    alteListe.Add(merkel);
 	    alteListe.Add(südmuth);
 	    alteListe.Add(stoiber);
 	    
 	    // ----------------------------------------------
 	    // New people container ...	  
 	    List<Frau> frauenListe = new List<Frau>();	
-	    frauenListe.Add(schröder);
+	    frauenListe.Add(merkel);
 	    frauenListe.Add(südmuth);
 		    
 	    // ----------------------------------------------
 	    // dual containers ...
 
 	    // Couple of Man and Woman
-	    Doppel<Mann,Frau> hetro = new Doppel<Mann,Frau>(haider,schröder);
-	    Doppel<Frau,Mann> hetro1 = new Doppel<Frau,Mann>(schröder,stoiber);
+	    Doppel<Mann,Frau> hetro = new Doppel<Mann,Frau>(schröder,merkel);
+	    Doppel<Frau,Mann> hetro1 = new Doppel<Frau,Mann>(merkel,stoiber);
 		
 	    // Couple of Man and Man
-	    Doppel<Mann,Mann> homo = new Doppel<Mann,Mann>(haider,stoiber);
+	    Doppel<Mann,Mann> homo = new Doppel<Mann,Mann>(schröder,stoiber);
 		
 	    // Couple of Woman and Woman
-	    Doppel<Frau, Frau> lesbo = new Doppel<Frau,Frau>(schröder,südmuth);
+	    Doppel<Frau, Frau> lesbo = new Doppel<Frau,Frau>(merkel,südmuth);
 
 	    // real generic class
 	    DirectoryInfo Ordner =new DirectoryInfo("C:\\");
@@ -57,15 +57,15 @@ namespace NET2.SpracheCSharp
 	    // ----------------------------------------------
 	    // Very old ArrayList - you must cast all items    
 	    ArrayList men = new System.Collections.ArrayList();
-	    men.Add(haider);
+	    men.Add(schröder);
 	    men.Add(stoiber);
 	    men.Add(fischer);
-	    men.Add(schröder);
+	    men.Add(merkel);
 
 	    // New way, you don't have to cast to use the list- Members
 
 	    LinkedList<Mann> eineNeueListeVonLeuten = new LinkedList<Mann>();
-	    eineNeueListeVonLeuten.AddFirst(haider);
+	    eineNeueListeVonLeuten.AddFirst(schröder);
 	    eineNeueListeVonLeuten.AddFirst(stoiber);
 	    eineNeueListeVonLeuten.AddFirst(fischer);
 		
