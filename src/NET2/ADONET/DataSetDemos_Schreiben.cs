@@ -56,8 +56,6 @@ namespace NET2.ADONET
                 // Reading fields of a deleted row throws, hence the state check.
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    Type t = dr["FL_AnzahlStarts"].GetType();
-                    bool dd = t == typeof(System.Int32);
                     // The assignment marks the row Modified, so Update sends an UPDATE for it.
                     dr["FL_AnzahlStarts"] = Convert.ToInt32(dr["FL_AnzahlStarts"]) + 1;
                     Demo.Print ("Counter erhöht für: " + dr["FL_FlugNr"]);

@@ -21,7 +21,7 @@ namespace NET2.FCL
 	      DateTime.Now.ToString());
       writer.Write("Datenblock: ");
       for(int i = 0; i < 26; i++)
-        writer.Write((char)(97 + i));
+        writer.Write((char)('a' + i));
       writer.WriteLine();
       writer.WriteLine("Ende des Programms: " + 
 	     DateTime.Now.ToString());

@@ -63,7 +63,7 @@ namespace de.ZalmeZo.ConsoleClient.WCFClientDemos
                 // The scope makes OperationContext.Current refer to this channel, so headers added
                 // below go only on this one call; a new scope per iteration keeps headers from
                 // piling up.
-                using (new OperationContextScope((IContextChannel)client.InnerChannel))
+                using (new OperationContextScope(client.InnerChannel))
                 {
                     // Alternating mode sends even numbers with Ziel 1 and odd numbers with Ziel 2,
                     // so a router can split the series between two targets.
