@@ -26,7 +26,7 @@ namespace N2C_CS {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("N2C_CS.Ressourcen.MailTexte", typeof(MailTexte).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("N2C_CS.MailTexte", typeof(MailTexte).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -53,9 +53,9 @@ namespace N2C_CS {
         ///Wir danken Ihnen für das bei uns bestellte Buch..
         ///.
         /// </summary>
-        internal static string ConfirmationBoby {
+        internal static string ConfirmationBody {
             get {
-                return ResourceManager.GetString("ConfirmationBoby", resourceCulture);
+                return ResourceManager.GetString("ConfirmationBody", resourceCulture);
             }
         }
         
